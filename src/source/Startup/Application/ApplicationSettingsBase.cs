@@ -1,0 +1,9 @@
+namespace System.Configuration
+{
+	internal class ApplicationSettingsBase : GalroNix.Windows.Configuration.ApplicationSettingsBaseCommon
+	{
+		public ApplicationSettingsBase()
+		{
+		}
+	}
+}
