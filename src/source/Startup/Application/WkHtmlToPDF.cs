@@ -38,8 +38,8 @@ namespace Converters
 				String process_cmd = string.Format
 					(cachedSilentRunCmd, ProcessLauncher.GetCurrentAssemblyDirectory());
 
-				Process p = ProcessLauncher.SilentRun(process_cmd, process_args, true);
 				FileOperations.SureDeleteFileTry(file);
+				Process p = ProcessLauncher.SilentRun(process_cmd, process_args, true);
 
 				if (p.ExitCode != 0 && !File.Exists(file))
 					throw new Exception(Resources.FailedToGeneratePdfFile);

@@ -1,0 +1,7 @@
+namespace GalroNix.Framework
+{
+	public static class DefaultObject<T> where T : new()
+	{
+		public static T Default { get; } = new T();
+	}
+}

@@ -1,0 +1,6 @@
+namespace GalroNix.Windows.Configuration
+{
+	public abstract class ApplicationSettingsBaseCommon : System.Configuration.ApplicationSettingsBase
+	{
+	}
+}
