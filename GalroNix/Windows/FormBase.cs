@@ -35,8 +35,20 @@ namespace GalroNix.Windows.Forms.Views
 				this.viewModel = value;
 				this.viewModelBindingSource.DataSource = value;
 				if (value is INotifyPropertyChanged observable)
-					observable.PropertyChanged += (sender, e) => this.viewModelBindingSource.ResetBindings(false);
+					observable.PropertyChanged += this.OnViewModelPropertyChanged;
 				this.OnSetViewModel();
+			}
+		}
+
+		// Mono's bindings do not carry a model change to the controls, and a value they push to a control flows back to the model.
+		private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			foreach (Binding binding in this.viewModelBindingSource.CurrencyManager.Bindings)
+			{
+				DataSourceUpdateMode updateMode = binding.DataSourceUpdateMode;
+				binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+				binding.ReadValue();
+				binding.DataSourceUpdateMode = updateMode;
 			}
 		}
 

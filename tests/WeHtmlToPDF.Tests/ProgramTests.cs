@@ -129,7 +129,7 @@ namespace WeHtmlToPDF.Tests
 		[Fact]
 		public void ShowsTheStoredValuesAndSavesThemOnOkOnly()
 		{
-			Settings.Default.Zoom = 2f;
+			Settings.Default.Zoom = 1.5f;
 			Settings.Default.Grayscale = false;
 			Settings.Default.LowQuality = true;
 			decimal shownZoom = 0;
@@ -142,7 +142,7 @@ namespace WeHtmlToPDF.Tests
 					shownLowQuality = Given.Find<CheckBox>(dialog, "checkBox2").Checked;
 					Given.Find<CheckBox>(dialog, "checkBox1").Checked = true;
 				});
-				Assert.Equal(2m, shownZoom);
+				Assert.Equal(1.5m, shownZoom);
 				Assert.True(shownLowQuality);
 				Assert.False(Settings.Default.Grayscale);
 
