@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -64,6 +65,29 @@ namespace WeHtmlToPDF.Tests
 			string text = Given.PdfText(target);
 			Assert.Contains("Hello converter", text);
 			Assert.Contains(StringTable.GetCachedString10(), text);
+		}
+
+		[Fact]
+		public void TheGrayscaleSettingGivesAGrayscalePdf()
+		{
+			new MainApplication();
+			string folder = Given.Folder();
+			string target = Path.Combine(folder, "page.pdf");
+			Settings.Default.Grayscale = true;
+			try
+			{
+				StartupInitializer.Builder.Converter.Convert(Given.HtmlFile(folder, "page", "Red words"), target);
+			}
+			finally
+			{
+				Settings.Default.Grayscale = false;
+			}
+
+			Process.Start("pdftoppm", "-r 20 -png -singlefile \"" + target + "\" \"" + target + "\"").WaitForExit();
+			using (Bitmap page = new Bitmap(target + ".png"))
+				for (int y = 0; y < page.Height; y++)
+					for (int x = 0; x < page.Width; x++)
+						Assert.Equal(page.GetPixel(x, y).R, page.GetPixel(x, y).G);
 		}
 
 		[Fact]
