@@ -99,9 +99,10 @@ namespace GalroNix.AppFramework
 
 		private void OnAddClick(object sender, EventArgs e)
 		{
-			if (this.sourceTextBox.Text.Trim().Length == 0)
+			string source = this.sourceTextBox.Text.Trim();
+			if (source.Length == 0)
 				return;
-			this.AddSource(this.sourceTextBox.Text.Trim());
+			this.AddSource(source);
 			this.sourceTextBox.Clear();
 		}
 
